@@ -1243,7 +1243,7 @@ namespace CSharpStandard
 					}
 				}
 			}
-			else if (node.CsTokenClass == CsTokenClass.Region)
+			else if (node.CsTokenClass == CsTokenClass.RegionDirective)
 			{
 				Region region = node as Region;
 				if (type == CsTokenType.CloseCurlyBracket)//检查"#"Token之前
