@@ -143,8 +143,8 @@ namespace CSharpStandard
                 byte[] fileBytes = binReader.ReadBytes(iFileLength);
                 fs.Close();
 
-                //不符合（BOM）跳出
-                if (fileBytes.Length > 3 && fileBytes[0] == 0xEF && fileBytes[1] == 0xBB && fileBytes[2] == 0xBF)//(239, 187, 191)
+                //不符合（BOM）或不是UTF8跳出
+                if ((fileBytes.Length > 3 && fileBytes[0] == 0xEF && fileBytes[1] == 0xBB && fileBytes[2] == 0xBF) || !IsUTF8Bytes(fileBytes))//(239, 187, 191)
                 {
                     AddWarning(element, element.Location, "FileMustEncodeWithUTF8WithoutBOM");
                 }
