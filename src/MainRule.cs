@@ -580,7 +580,7 @@ namespace CSharpStandard
 							{
 								break;
 							}
-							// Preprocessor lines other than #endif, and #endregion, count as a
+							// Conditional directives other than #endif, and #region, count as a
 							// separator before the keyword.
 							if (SpecialCaseForEmptyLine(tmpToken, CsTokenType.If))
 							{
@@ -836,7 +836,7 @@ namespace CSharpStandard
 							{
 								break;
 							}
-							// A following #region, or a conditional directive other than "#if",
+							// A following #endregion, or a conditional directive other than "#if",
 							// counts as a separator.
 							if (SpecialCaseForEmptyLine(tmpToken, CsTokenType.CloseCurlyBracket))
 							{
@@ -1225,8 +1225,8 @@ namespace CSharpStandard
 			if (node.CsTokenClass == CsTokenClass.ConditionalCompilationDirective)
 			{
 				ConditionalCompilationDirective compileDirective = node as ConditionalCompilationDirective;
-				// Checking forward from "}": a #region, or a conditional directive other than
-				// "#if", ends the search. Checking backward from a keyword: #endregion, or a
+				// Checking forward from "}": an #endregion, or a conditional directive other than
+				// "#if", ends the search. Checking backward from a keyword: #region, or a
 				// directive other than "#endif", ends it.
 				if (type == CsTokenType.CloseCurlyBracket)//检查"#"Token之前
 				{
@@ -1248,14 +1248,14 @@ namespace CSharpStandard
 				Region region = node as Region;
 				if (type == CsTokenType.CloseCurlyBracket)//检查"#"Token之前
 				{
-					if (region.Beginning)//ifregion
+					if (!region.Beginning)//if #endregion
 					{
 						return true;
 					}
 				}
 				else// 检查"#"之后的Token
 				{
-					if (!region.Beginning)//if#endregion
+					if (region.Beginning)//if #region
 					{
 						return true;
 					}
