@@ -705,7 +705,8 @@ namespace CSharpStandard
 									}
 									else if (tmpToken.CsTokenType == CsTokenType.EndOfLine
 												|| tmpToken.CsTokenType == CsTokenType.OperatorSymbol
-												|| tmpToken.CsTokenType == CsTokenType.Semicolon)
+												|| tmpToken.CsTokenType == CsTokenType.Semicolon
+												|| tmpToken.CsTokenType == CsTokenType.Comma)
 									{
 										break;
 									}

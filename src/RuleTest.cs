@@ -60,10 +60,10 @@ namespace CSharpStandard
             GameEvent ff;
 
             int ff1, ff2;
-            // The loop condition is constant and the body never breaks, so this call never returns
-            // and any code placed after the loop is unreachable.
+            // The loop condition is constant, so the body breaks after its first pass.
             while(true){
             bool cc = true;
+            break;
             }
         }
 
@@ -72,10 +72,11 @@ namespace CSharpStandard
             int a = 0;
             a = 9;
             
-            // This loop never exits, so TestFunc never returns to its caller.
+            // The body breaks after its first pass, so TestFunc returns to its caller.
             while(true){
             	int b = 0;
             	b = 10;
+            	break;
             }
         }
         static int abc = 0;
