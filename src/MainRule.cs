@@ -129,8 +129,8 @@ namespace CSharpStandard
 
 			#region 文件编码是否是UTF8 (no BOM)
 
-            // The file bytes are read only for the first element of each document; line 133 clears
-            // the flag.
+            // The file bytes are read only for the first element of each document; the end of this
+            // block clears the flag.
             if (this.m_reStartFile)
             {
                 //读取文件
